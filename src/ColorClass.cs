@@ -1,0 +1,10 @@
+using System.Drawing;
+
+namespace TaxiSignValidator
+{
+    public class ColorClass
+    {
+        public Color foreGround { get; set; }
+        public Color backGround { get; set; }
+    }
+}

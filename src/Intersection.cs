@@ -1,0 +1,9 @@
+namespace TaxiSignValidator
+{
+    public class Intersection
+    {
+
+        public int indexNo { get; set; }
+        public int intCount { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaxiSignValidator
+{
+    public class LatLon
+    {
+        public string lat { get; set; }
+        public string lon { get; set; }
+
+    }
+}

@@ -1,0 +1,9 @@
+namespace TaxiSignValidator
+{
+    public class LatLong
+    {
+        public double lat { get; set; }
+        public double lon { get; set; }
+    }
+
+}
