@@ -47,7 +47,7 @@ namespace TaxiSignValidator
                     r.PrimaryRWNo = result.primaryNoVal;
 
                     int priRW = int.Parse(r.PrimaryRWNo);
-                    int secRW = priRW + 18 < 36 ? priRW + 18 : priRW - 18;
+                    int secRW = priRW + 18 <= 36 ? priRW + 18 : priRW - 18;
                     r.SecondayRWNo = secRW.ToString();
 
                     // calculate secondary designator by knowing what primary designator is.
