@@ -200,8 +200,13 @@ namespace TaxiSignValidator
                 }
                 else if (TaxiSign.IsPureText(c) || TaxiSign.IsASymbol(c))
                 {
-                    TextRenderer.DrawText(e.Graphics, c.ToString(), e.Font, at, scheme.foreGround, scheme.backGround, TextFormatFlags.NoPadding);
-                    at.X += TextRenderer.MeasureText(c.ToString(), e.Font, Size.Empty, TextFormatFlags.NoPadding).Width;
+                    Size size = TextRenderer.MeasureText(c.ToString(), e.Font, Size.Empty, TextFormatFlags.NoPadding);
+                    using (SolidBrush back = new SolidBrush(scheme.backGround))
+                    {
+                        e.Graphics.FillRectangle(back, at.X, at.Y, size.Width, e.Bounds.Height);
+                    }
+                    TextRenderer.DrawText(e.Graphics, c.ToString(), e.Font, at, scheme.foreGround, TextFormatFlags.NoPadding);
+                    at.X += size.Width;
                 }
             }
         }
