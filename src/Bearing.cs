@@ -40,11 +40,11 @@ namespace TaxiSignValidator
 
             //propogates the current taxisign forward by the distance from the heading
 
-            double lat = intialLatitude + Math.Asin(Math.Sin(Bearing.ToRad(intialLatitude)) * Math.Cos(Distance / RADIANS_TO_DEGREES) +
-            Math.Cos(Bearing.ToRad(intialLatitude)) * Math.Sin(Distance / RADIANS_TO_DEGREES) * Math.Cos(Bearing.ToRad(bearing)));
+            double lat = Bearing.ToDegrees(Math.Asin(Math.Sin(Bearing.ToRad(intialLatitude)) * Math.Cos(Distance / RADIANS_TO_DEGREES) +
+            Math.Cos(Bearing.ToRad(intialLatitude)) * Math.Sin(Distance / RADIANS_TO_DEGREES) * Math.Cos(Bearing.ToRad(bearing))));
 
-            double lon = initialLongitude + Math.Atan2(Math.Cos(Distance / RADIANS_TO_DEGREES) - Math.Sin(Bearing.ToRad(initialPosition.lat)) * Math.Sin(Bearing.ToRad(lat)),
-            Math.Sin(Bearing.ToRad(bearing)) * Math.Sin(Distance / RADIANS_TO_DEGREES) * Math.Cos(initialPosition.lon));
+            double lon = initialLongitude + Bearing.ToDegrees(Math.Atan2(Math.Sin(Bearing.ToRad(bearing)) * Math.Sin(Distance / RADIANS_TO_DEGREES) * Math.Cos(Bearing.ToRad(initialPosition.lat)),
+            Math.Cos(Distance / RADIANS_TO_DEGREES) - Math.Sin(Bearing.ToRad(initialPosition.lat)) * Math.Sin(Bearing.ToRad(lat))));
 
             latLong.lat = lat;
             latLong.lon = lon;

@@ -24,6 +24,14 @@ namespace TaxiSignValidator.Tests
             Assert.False(Subs.IsPointInPolygon(box, new LatLong { lat = 47.0003, lon = 7.9997 }));
             Assert.False(Subs.IsPointInPolygon(box, new LatLong { lat = 46.9997, lon = 8.0003 }));
 
+            // one degree of arc on the 2.0902E7 ft radius, north from 47N and east along the equator
+            LatLong north = Bearing.CalcBaseTaxiSignPosition(start, 2.0902E7 * Bearing.ToRad(1), 0);
+            Assert.Equal(48.0, north.lat, 6);
+            Assert.Equal(8.0, north.lon, 6);
+            LatLong east = Bearing.CalcBaseTaxiSignPosition(new LatLong { lat = 0, lon = 8 }, 2.0902E7 * Bearing.ToRad(1), 90);
+            Assert.Equal(0.0, east.lat, 6);
+            Assert.Equal(9.0, east.lon, 6);
+
             Coordinates from = new Coordinates { Latitude = 47, Longitude = 8 };
             Assert.Equal(69.09, from.DistanceTo(new Coordinates { Latitude = 48, Longitude = 8 }), 2);
         }
