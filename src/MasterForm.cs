@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,7 +23,7 @@ namespace TaxiSignValidator
         public static bool fileContentsChanged;
 
         private string fileName;
-        private byte[] fileHash;
+        private byte[] fileHash = new byte[0];
 
         public MasterForm()
         {
@@ -77,7 +78,7 @@ namespace TaxiSignValidator
                     List<LatLong> box = Subs.BoxCoords(Subs.GetTaxiwayPointLocation(junction.indexNo), 150, 300, bearing);
                     string heading = "    heading " + (Math.Round(Bearing.ReverseBearing(bearing)) % 360).ToString("000") + ": ";
                     List<TaxiwaySign> signs = taxiwaySigns.FindAll(s => Subs.IsPointInPolygon(box,
-                        new LatLong { lat = double.Parse(s.lat), lon = double.Parse(s.lon) }));
+                        new LatLong { lat = double.Parse(s.lat, CultureInfo.InvariantCulture), lon = double.Parse(s.lon, CultureInfo.InvariantCulture) }));
                     if (signs.Count == 0)
                     {
                         lines.Add(heading + "no sign");
@@ -114,8 +115,16 @@ namespace TaxiSignValidator
 
         private void ShowAirport()
         {
-            fileHash = Subs.GetFileHash(fileName);
-            LoadAirport(fileName);
+            try
+            {
+                fileHash = Subs.GetFileHash(fileName);
+                LoadAirport(fileName);
+            }
+            catch (Exception ex)
+            {
+                statusLabel.Text = "Cannot read " + fileName + ": " + ex.Message;
+                return;
+            }
             statusLabel.Text = airportID + ": " + taxiNameCount + " taxiway names, " + runways.Count + " runways, " + taxiwaySigns.Count + " signs";
             taxiwayListBox.Items.Clear();
             taxiwayListBox.Items.AddRange(TaxiwayEntries().ToArray());
@@ -170,9 +179,17 @@ namespace TaxiSignValidator
                 return;
             }
             fileContentsChanged = false;
-            if (!Subs.GetFileHash(fileName).SequenceEqual(fileHash))
+            try
             {
-                ShowAirport();
+                if (!Subs.GetFileHash(fileName).SequenceEqual(fileHash))
+                {
+                    ShowAirport();
+                }
+            }
+            catch (IOException)
+            {
+                // the file is away or locked while it is being saved: look again on the next tick
+                fileContentsChanged = true;
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using System.IO;
@@ -258,8 +259,8 @@ namespace TaxiSignValidator
             TaxiwayPoint tp = new TaxiwayPoint();
 
             tp = MasterForm.taxiwayPoints.Find(x => x.index == indexName.ToString());
-            rtn.lat = double.Parse(tp.lat);
-            rtn.lon = double.Parse(tp.lon);
+            rtn.lat = double.Parse(tp.lat, CultureInfo.InvariantCulture);
+            rtn.lon = double.Parse(tp.lon, CultureInfo.InvariantCulture);
             return rtn;
         }
 
@@ -356,8 +357,8 @@ namespace TaxiSignValidator
                     addit.LinkNameA = Subs.ConvertPathNumberToName(path.name);
                     addit.start = path.start;
                     addit.end = path.end;
-                    addit.BearingAB = Bearing.DegreeBearing(double.Parse(startCoordinates.lat), double.Parse(startCoordinates.lon),
-                        double.Parse(endCoordinates.lat), double.Parse(endCoordinates.lon));
+                    addit.BearingAB = Bearing.DegreeBearing(double.Parse(startCoordinates.lat, CultureInfo.InvariantCulture), double.Parse(startCoordinates.lon, CultureInfo.InvariantCulture),
+                        double.Parse(endCoordinates.lat, CultureInfo.InvariantCulture), double.Parse(endCoordinates.lon, CultureInfo.InvariantCulture));
                     newPaths.Add(addit);
                 }
             }
@@ -457,7 +458,7 @@ namespace TaxiSignValidator
                         names.Add(alphaNum);
                     }
                 }
-                else if (i > 0 && alphaNum.Length > 0 && highwayExitCheck == false)
+                else if (i > 0 && alphaNum.Length > 0)
                 {
                     names.Add(alphaNum);
                     alphaNum = "";
@@ -482,7 +483,7 @@ namespace TaxiSignValidator
         public static bool TaxiSignContains(TaxiwaySign taxiSign, string label)
         {
             int position = taxiSign.label.IndexOf(label);
-            if (position <= 0)
+            if (position < 0)
                 return false;
             return true;
 

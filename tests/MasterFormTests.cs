@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using TaxiSignValidator;
 using Xunit;
@@ -52,6 +54,19 @@ namespace TaxiSignValidator.Tests
                 "    heading 180: OK\tm16L-34RdA<dD>",
             }, MasterForm.CheckSigns("16L/34R", true));
             Assert.Equal(new[] { "09-/27-: no intersections" }, MasterForm.CheckSigns("09-/27-", true));
+
+            // the file's coordinates use a dot whatever the user's culture
+            List<string> taxiwayA = MasterForm.CheckSigns("2", false);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal(taxiwayA, MasterForm.CheckSigns("2", false));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
@@ -60,6 +75,8 @@ namespace TaxiSignValidator.Tests
             Assert.Equal(new[] { "A", "B" }, Subs.DivideUpTaxiLabel(new TaxiwaySign { label = "lAdB>" }));
             Assert.Equal(new[] { "A12", "B" }, Subs.DivideUpTaxiLabel(new TaxiwaySign { label = "m16L-34RlA12dB" }));
             Assert.Equal(new[] { "B", "A" }, Subs.UniqueDesignators(Subs.DivideUpTaxiLabel(new TaxiwaySign { label = "dB<lAdB>" })));
+            Assert.Equal(new[] { "A" }, Subs.DivideUpTaxiLabel(new TaxiwaySign { label = "lAm16-34" }));
+            Assert.True(Subs.TaxiSignContains(new TaxiwaySign { label = "lAdB" }, "lA"));
         }
 
         [Fact]
@@ -74,6 +91,44 @@ namespace TaxiSignValidator.Tests
                 Assert.Equal(new[] { Color.White, Color.Black }, Colours('i'));
                 Assert.Null(TaxiSign.Scheme('x'));
             }
+        }
+
+        [Fact]
+        public void AFileThatCannotBeReadIsReportedAndLookedAtAgain()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            using (MasterForm form = new MasterForm())
+            {
+                try
+                {
+                    string file = Path.Combine(folder, AirportFile);
+                    File.WriteAllText(file, "<FSData><Airport ident=\"BAD\">");
+                    Call(form, "ShowAirport", file);
+                    Assert.StartsWith("Cannot read " + file, form.Controls["statusLabel"].Text);
+
+                    File.Delete(file);
+                    MasterForm.fileContentsChanged = true;
+                    Call(form, "timer1_Tick", file);
+                    Assert.True(MasterForm.fileContentsChanged);
+                    File.Copy(AirportFile, file);
+                    Call(form, "timer1_Tick", file);
+                    Assert.False(MasterForm.fileContentsChanged);
+                    Assert.StartsWith("ZTST:", form.Controls["statusLabel"].Text);
+                }
+                finally
+                {
+                    Directory.Delete(folder, true);
+                }
+            }
+        }
+
+        // Runs one of the window's own steps on the file, as opening it or its timer does.
+        private static void Call(MasterForm form, string step, string file)
+        {
+            typeof(MasterForm).GetField("fileName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, file);
+            MethodInfo method = typeof(MasterForm).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance);
+            method.Invoke(form, method.GetParameters().Length == 0 ? null : new object[] { form, EventArgs.Empty });
         }
 
         private static Color[] Colours(char c)
