@@ -34,17 +34,17 @@ namespace TaxiSignValidator
         {
 
             LatLong latLong = new LatLong();
-            double intialLatitude = initialPosition.lat;
+            double initialLatitude = initialPosition.lat;
             double initialLongitude = initialPosition.lon;
-            double RADIANS_TO_DEGREES = 2.0902E7;
+            double earthRadiusFt = 2.0902E7;
 
             //propogates the current taxisign forward by the distance from the heading
 
-            double lat = Bearing.ToDegrees(Math.Asin(Math.Sin(Bearing.ToRad(intialLatitude)) * Math.Cos(Distance / RADIANS_TO_DEGREES) +
-            Math.Cos(Bearing.ToRad(intialLatitude)) * Math.Sin(Distance / RADIANS_TO_DEGREES) * Math.Cos(Bearing.ToRad(bearing))));
+            double lat = Bearing.ToDegrees(Math.Asin(Math.Sin(Bearing.ToRad(initialLatitude)) * Math.Cos(Distance / earthRadiusFt) +
+            Math.Cos(Bearing.ToRad(initialLatitude)) * Math.Sin(Distance / earthRadiusFt) * Math.Cos(Bearing.ToRad(bearing))));
 
-            double lon = initialLongitude + Bearing.ToDegrees(Math.Atan2(Math.Sin(Bearing.ToRad(bearing)) * Math.Sin(Distance / RADIANS_TO_DEGREES) * Math.Cos(Bearing.ToRad(initialPosition.lat)),
-            Math.Cos(Distance / RADIANS_TO_DEGREES) - Math.Sin(Bearing.ToRad(initialPosition.lat)) * Math.Sin(Bearing.ToRad(lat))));
+            double lon = initialLongitude + Bearing.ToDegrees(Math.Atan2(Math.Sin(Bearing.ToRad(bearing)) * Math.Sin(Distance / earthRadiusFt) * Math.Cos(Bearing.ToRad(initialPosition.lat)),
+            Math.Cos(Distance / earthRadiusFt) - Math.Sin(Bearing.ToRad(initialPosition.lat)) * Math.Sin(Bearing.ToRad(lat))));
 
             latLong.lat = lat;
             latLong.lon = lon;
