@@ -573,7 +573,7 @@ namespace TaxiSignValidator
             List<TaxiwayPath> result = new List<TaxiwayPath>();
             foreach (TaxiwayPath taxiway in taxiwayPaths)
             {
-                if(taxiway.name != "0")
+                if(taxiway.name != MasterForm.ignoreBlankTaxiways)
                 {
                     result.Add(taxiway);
                 }
