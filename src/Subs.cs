@@ -136,9 +136,7 @@ namespace TaxiSignValidator
 
         public static LatLon GetCoords(string index)
         {
-            TaxiwayPoint tw = new TaxiwayPoint();
-
-            tw = MasterForm.taxiwayPoints.Find(x => x.index == index);
+            TaxiwayPoint tw = MasterForm.taxiwayPoints.Find(x => x.index == index);
             LatLon answer = new LatLon();
             answer.lat = tw.lat;
             answer.lon = tw.lon;
@@ -223,7 +221,7 @@ namespace TaxiSignValidator
 
         public static List<TaxiwayPath> GetSelectedPath(string indexname, bool runway)
         {
-            List<TaxiwayPath> rec = new List<TaxiwayPath>();
+            List<TaxiwayPath> rec;
             if (runway)
             {
                 string runwayNumber = indexname.Substring(0, 2);
@@ -256,9 +254,7 @@ namespace TaxiSignValidator
         public static LatLong GetTaxiwayPointLocation(int indexName)
         {
             LatLong rtn = new LatLong();
-            TaxiwayPoint tp = new TaxiwayPoint();
-
-            tp = MasterForm.taxiwayPoints.Find(x => x.index == indexName.ToString());
+            TaxiwayPoint tp = MasterForm.taxiwayPoints.Find(x => x.index == indexName.ToString());
             rtn.lat = double.Parse(tp.lat, CultureInfo.InvariantCulture);
             rtn.lon = double.Parse(tp.lon, CultureInfo.InvariantCulture);
             return rtn;
@@ -267,9 +263,7 @@ namespace TaxiSignValidator
 
         public static TaxiwayPoint GetTaxiwayPointRecord(string indexName)
         {
-            TaxiwayPoint tp = new TaxiwayPoint();
-
-            return tp = MasterForm.taxiwayPoints.Find(x => x.index == indexName);
+            return MasterForm.taxiwayPoints.Find(x => x.index == indexName);
         }
 
         public static List<LatLong> BoxCoords(LatLong startCoordinates, double boxWidth, double boxLength, double vectorBearing)
@@ -287,7 +281,7 @@ namespace TaxiSignValidator
 
         {
             List<LatLong> boxPoints = new List<LatLong>(); 
-            LatLong q = new LatLong();
+            LatLong q;
 
             boxPoints.Add(startCoordinates);
             q = Geo.FindPointAtDistanceFrom(startCoordinates, ConvertToRadians(vectorBearing), boxLength);
@@ -527,8 +521,7 @@ namespace TaxiSignValidator
 
         public static void testLabelProcessing(string testLabel)
         {
-            List<string> strings = new List<string>();
-            strings = DivideUpTaxiLabel(new TaxiwaySign { label = testLabel });
+            List<string> strings = DivideUpTaxiLabel(new TaxiwaySign { label = testLabel });
         }
 
         public static byte[] GetFileHash(string fileName)
@@ -562,9 +555,7 @@ namespace TaxiSignValidator
 
         public static string ConvertIndexToTaxiwayName(string index)
         {
-            TaxiName taxiName = new TaxiName();
-
-            taxiName = MasterForm.taxiNames.Find(x => x.index == index);
+            TaxiName taxiName = MasterForm.taxiNames.Find(x => x.index == index);
             return taxiName.name;
         }
 
