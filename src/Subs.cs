@@ -432,7 +432,7 @@ namespace TaxiSignValidator
 
             for (int i = 0; i < charPs; i++)
             {
-                char c = char.Parse(taxiwaySign.label.Substring(i, 1));
+                char c = taxiwaySign.label[i];
                 if (IsSeparator(c))
                 {
                     if (c == 'm' || c == 'r')
