@@ -58,8 +58,8 @@ namespace TaxiSignValidator
             double xDist = distance * Math.Cos(Bearing.ToRad(bearing));
             double yDist = distance * Math.Sin(Bearing.ToRad(bearing));
 
-            double lat = initPosition.lat + (xDist * Constants.oneDegreeLatFt);
-            double lon = initPosition.lon + Constants.oneDegreeLonFt * yDist;
+            double lat = initPosition.lat + (xDist * Constants.degreesLatPerFt);
+            double lon = initPosition.lon + Constants.degreesLonPerFt * yDist;
 
             latLong.lat = lat;
             latLong.lon = lon;

@@ -17,8 +17,8 @@ namespace TaxiSignValidator
         public const double circumferenceAtEquatorInFeet = 131473390.60602225;
         public const double circumferenceAtPolesInFeet = 131042112.76653746;
 
-        public const double oneDegreeLonFt = 2.7381966673301105E-06;
+        public const double degreesLonPerFt = 2.7381966673301105E-06;
 
-        public const double oneDegreeLatFt = 2.747208453830184E-06;
+        public const double degreesLatPerFt = 2.747208453830184E-06;
     }
 }
