@@ -428,7 +428,7 @@ namespace TaxiSignValidator
             List<string> names = new List<string>();
             string alphaNum = "";
             int charPs = taxiwaySign.label.Length;
-            bool highwayExitCheck = false;
+            bool inMandatorySection = false;
 
             for (int i = 0; i < charPs; i++)
             {
@@ -437,14 +437,14 @@ namespace TaxiSignValidator
                 {
                     if (c == 'm' || c == 'r')
                     {
-                        highwayExitCheck = true;
+                        inMandatorySection = true;
                     }
                     else
                     {
-                        highwayExitCheck = false;
+                        inMandatorySection = false;
                     }
                 }
-                if (IsCapitalOrNumeric(taxiwaySign.label.Substring(i, 1)) && highwayExitCheck == false)
+                if (IsCapitalOrNumeric(taxiwaySign.label.Substring(i, 1)) && inMandatorySection == false)
                 {
                     alphaNum = alphaNum + c.ToString();
                     if (i == charPs - 1 && alphaNum.Length > 0)
