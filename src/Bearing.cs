@@ -43,8 +43,8 @@ namespace TaxiSignValidator
             double lat = Bearing.ToDegrees(Math.Asin(Math.Sin(Bearing.ToRad(initialLatitude)) * Math.Cos(Distance / earthRadiusFt) +
             Math.Cos(Bearing.ToRad(initialLatitude)) * Math.Sin(Distance / earthRadiusFt) * Math.Cos(Bearing.ToRad(bearing))));
 
-            double lon = initialLongitude + Bearing.ToDegrees(Math.Atan2(Math.Sin(Bearing.ToRad(bearing)) * Math.Sin(Distance / earthRadiusFt) * Math.Cos(Bearing.ToRad(initialPosition.lat)),
-            Math.Cos(Distance / earthRadiusFt) - Math.Sin(Bearing.ToRad(initialPosition.lat)) * Math.Sin(Bearing.ToRad(lat))));
+            double lon = initialLongitude + Bearing.ToDegrees(Math.Atan2(Math.Sin(Bearing.ToRad(bearing)) * Math.Sin(Distance / earthRadiusFt) * Math.Cos(Bearing.ToRad(initialLatitude)),
+            Math.Cos(Distance / earthRadiusFt) - Math.Sin(Bearing.ToRad(initialLatitude)) * Math.Sin(Bearing.ToRad(lat))));
 
             latLong.lat = lat;
             latLong.lon = lon;
